@@ -199,6 +199,7 @@ static const char *parse_prim(Kind k, const char *s, void *p)
     while (isspace((unsigned char)*s)) s++;
     if (k == K_R4 || k == K_R8) {
         double d = strtod(s, &end);
+        if (end == s) return s;
         if (k == K_R4) *(float *)p = (float)d; else *(double *)p = d;
         return end;
     }
@@ -207,6 +208,7 @@ static const char *parse_prim(Kind k, const char *s, void *p)
     else if (!strncmp(s, "false", 5)) { v = 0; end = (char *)s + 5; }
     else if (*s == '-') v = (uint64_t)strtoll(s, &end, 0);
     else v = strtoull(s, &end, 0);
+    if (end == s) return s;
     switch (k) {
     case K_BOOL: *(uint8_t *)p = v != 0; break;
     case K_I1: case K_U1: *(uint8_t *)p = (uint8_t)v; break;
