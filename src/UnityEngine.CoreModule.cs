@@ -582,6 +582,7 @@ namespace UnityEngine
             public static NNResult Connect()
             {
                 NNResult r = default(NNResult);
+                DoConnect(ref r);
                 return r;
             }
 
@@ -592,6 +593,7 @@ namespace UnityEngine
             public static NNResult ConnectAsync()
             {
                 NNResult r = default(NNResult);
+                DoConnectAsync(ref r);
                 return r;
             }
 
@@ -616,6 +618,7 @@ namespace UnityEngine
             public static NNResult Close()
             {
                 NNResult r = default(NNResult);
+                DoClose(ref r);
                 return r;
             }
 
@@ -645,6 +648,7 @@ namespace UnityEngine
                 get
                 {
                     NNResult r = default(NNResult);
+                    DoGetConnectResult(ref r);
                     return r;
                 }
             }

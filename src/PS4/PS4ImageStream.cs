@@ -39,6 +39,7 @@ namespace UnityEngine.PS4
 
 		public void Create(int width, int height, PS4ImageStream.Type type, int reserved)
 		{
+			Create_INTERNAL(width, height, (int)type, reserved);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.InternalCall), GeneratedByOldBindingsGenerator]
@@ -54,7 +55,7 @@ namespace UnityEngine.PS4
 
 		public Texture GetTexture()
 		{
-			Texture result = null;
+			Texture result = GetTexture_INTERNAL();
 			return result;
 		}
 
@@ -63,7 +64,7 @@ namespace UnityEngine.PS4
 
 		public Texture GetTexture2D()
 		{
-			Texture result = null;
+			Texture result = GetTexture2D_INTERNAL();
 			return result;
 		}
 

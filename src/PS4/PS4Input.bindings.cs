@@ -303,16 +303,15 @@ namespace UnityEngine.PS4
         public static void GetPadControllerInformation(int id, out float touchpixelDensity, out int touchResolutionX, out int touchResolutionY,
             out int analogDeadZoneLeft, out int analogDeadZoneright, out ConnectionType connectionType)
         {
-            touchpixelDensity = 0f;
-            touchResolutionX = 0;
-            touchResolutionY = 0;
-            analogDeadZoneLeft = 0;
-            analogDeadZoneright = 0;
-            connectionType = ConnectionType.Local;
+            int connection;
+            GetControllerInformation_INTERNAL(id, out touchpixelDensity, out touchResolutionX, out touchResolutionY,
+                out analogDeadZoneLeft, out analogDeadZoneright, out connection, 0);
+            connectionType = (ConnectionType)connection;
         }
 
         public static void GetSpecialControllerInformation(int id, int padIndex, ref ControllerInformation controllerInformation)
         {
+            GetSpecialControllerInformation_INTERNAL(id, padIndex, ref controllerInformation);
         }
 
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -22,6 +22,7 @@ namespace UnityEngine.PS4
 
 		public void Create(System.IntPtr rawTexData, System.IntPtr rawSamplrData, int type)
 		{
+			Create_INTERNAL(rawTexData, rawSamplrData, type);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.InternalCall), GeneratedByOldBindingsGenerator]
@@ -29,7 +30,7 @@ namespace UnityEngine.PS4
 		
 		public Texture GetTexture()
 		{
-			Texture result = null;
+			Texture result = GetTexture_INTERNAL();
 			return result;
 		}
 	}

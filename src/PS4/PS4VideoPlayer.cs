@@ -244,6 +244,11 @@ namespace UnityEngine.PS4
         }
 
         //Operators
+        public PS4VideoPlayer()
+        {
+            m_VideoPlayer = Create_INTERNAL();
+        }
+
         ~PS4VideoPlayer()
         {
         }

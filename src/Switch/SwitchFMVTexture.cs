@@ -59,11 +59,12 @@ public sealed class SwitchFMVTexture
 
     public void Create(int width, int height, Type type)
     {
+        Create_INTERNAL(width, height, (int)type);
     }
 
     public Texture GetTexture()
     {
-        return null;
+        return GetTexture_INTERNAL();
     }
 }
 }
