@@ -10,4 +10,10 @@ static class Engine
         try { m.Invoke(null, args); }
         catch (TargetInvocationException e) { throw e.InnerException; }
     }
+
+    // The native handle that a library object keeps in an internal field.
+    public static IntPtr Handle(object o, string field)
+    {
+        return (IntPtr)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+    }
 }
