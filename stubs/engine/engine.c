@@ -357,8 +357,9 @@ static void fill(const Key *key, const char *suffix, MonoType *t, void *p, int z
 
 static void format_arg(MonoType *t, void *p, char *buf, int quote)
 {
-    Kind k = mono_type_is_byref(t) ? K_STRUCT : kind_of(t);
-    if (k == K_STRING) {
+    Kind k = kind_of(t);
+    if (mono_type_is_byref(t)) strcpy(buf, "&");
+    else if (k == K_STRING) {
         MonoString *s = *(MonoString **)p;
         char *u = s ? mono_string_to_utf8(s) : NULL;
         if (!u) strcpy(buf, "null");
