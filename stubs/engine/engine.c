@@ -355,7 +355,7 @@ static void fill(const Key *key, const char *suffix, MonoType *t, void *p, int z
     }
 }
 
-static void format_arg(MonoType *t, void *p, char *buf, int quote)
+static void format_arg(MonoType *t, void *p, char *buf)
 {
     Kind k = kind_of(t);
     if (mono_type_is_byref(t)) strcpy(buf, "&");
@@ -363,7 +363,7 @@ static void format_arg(MonoType *t, void *p, char *buf, int quote)
         MonoString *s = *(MonoString **)p;
         char *u = s ? mono_string_to_utf8(s) : NULL;
         if (!u) strcpy(buf, "null");
-        else { snprintf(buf, 200, quote ? "\"%s\"" : "%s", u); mono_free(u); }
+        else { snprintf(buf, 200, "\"%s\"", u); mono_free(u); }
     } else if (k <= K_PTR) format_prim(k, p, buf);
     else if (k == K_ARRAY && *(void **)p) sprintf(buf, "<array of %d>", (int)mono_array_length(*(MonoArray **)p));
     else if (k == K_OBJECT || k == K_ARRAY) strcpy(buf, *(void **)p ? "<object>" : "null");
@@ -410,7 +410,7 @@ static void handler(ffi_cif *cif, void *ret, void **args, void *data)
     int first = b->self, nsel = b->nsel;
     if (!b->setter) for (nsel = first; nsel < b->nparams && !b->pout[nsel]; nsel++);
     for (int i = first; i < b->nparams; i++) {
-        format_arg(b->pt[i], args[a + i], buf, 1);
+        format_arg(b->pt[i], args[a + i], buf);
         if (trace_args[0]) strcat(trace_args, ", ");
         if (strlen(trace_args) + strlen(buf) < sizeof trace_args - 8) strcat(trace_args, buf);
         if (i < nsel && kind_of(b->pt[i]) <= K_STRING && !mono_type_is_byref(b->pt[i])) {
@@ -460,7 +460,7 @@ static void handler(ffi_cif *cif, void *ret, void **args, void *data)
     }
     if (rk != K_VOID && rk != K_STRUCT) write_ret(rk, ret, rv);
     if (trace) {
-        if (rk == K_VOID) strcpy(buf, "void"); else format_arg(b->ret, rv, buf, 1);
+        if (rk == K_VOID) strcpy(buf, "void"); else format_arg(b->ret, rv, buf);
         fprintf(stderr, "engine: %s%s.%s(%s) -> %s\n", b->cls, inst, b->display, trace_args, buf);
     }
     pthread_mutex_unlock(&lock);
