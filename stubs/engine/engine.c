@@ -586,6 +586,14 @@ static void register_bindings(MonoImage *image)
     pair_setters();
 }
 
+static void print_exception(MonoObject *exc)
+{
+    MonoString *text = mono_object_to_string(exc, NULL);
+    char *u = text ? mono_string_to_utf8(text) : NULL;
+    fprintf(stderr, "Unhandled exception: %s\n", u ? u : "?");
+    if (u) mono_free(u);
+}
+
 /* Device file */
 
 static char **raises; static int nraises, craises;
@@ -653,7 +661,7 @@ static int raise_line(MonoImage *image, const char *line)
     MonoObject *exc = NULL;
     mono_runtime_invoke(m, NULL, params, &exc);
     free(s);
-    if (exc) { mono_print_unhandled_exception(exc); return 1; }
+    if (exc) { print_exception(exc); return 1; }
     return 0;
 }
 
@@ -671,6 +679,8 @@ int main(int argc, char **argv)
         return 2;
     }
     if (device) load_device(device);
+    /* Threads that wait for the value table's lock are suspended by signal when the GC runs. */
+    setenv("MONO_THREADS_SUSPEND", "preemptive", 1);
     mono_config_parse(NULL);
     MonoDomain *domain = mono_jit_init(argv[i + 1]);
     MonoAssembly *lib = mono_domain_assembly_open(domain, argv[i]);
@@ -681,8 +691,13 @@ int main(int argc, char **argv)
     MonoImage *pimage = mono_assembly_get_image(prog);
     MonoMethod *entry = mono_get_method(pimage, mono_image_get_entry_point(pimage), NULL);
     MonoObject *exc = NULL;
-    int rc = mono_runtime_run_main(entry, argc - i - 1, argv + i + 1, &exc);
-    if (exc) { mono_print_unhandled_exception(exc); rc = 1; }
+    mono_runtime_set_main_args(argc - i - 1, argv + i + 1);
+    MonoArray *args = mono_array_new(domain, mono_get_string_class(), argc - i - 2);
+    for (int a = i + 2; a < argc; a++) mono_array_setref(args, a - i - 2, mono_string_new(domain, argv[a]));
+    void *params[] = { args };
+    MonoObject *result = mono_runtime_invoke(entry, NULL, params, &exc);
+    int rc = exc ? 1 : result ? *(int *)mono_object_unbox(result) : 0;
+    if (exc) print_exception(exc);
     for (int r = 0; r < nraises && !exc; r++)
         if (raise_line(image, raises[r])) { rc = 1; break; }
     fflush(stdout);
