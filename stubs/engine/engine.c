@@ -408,7 +408,6 @@ static void handler(ffi_cif *cif, void *ret, void **args, void *data)
     if (!b->is_static) { instance_part(b->klass, *(void **)args[0], inst); a = 1; }
     if (b->self) instance_part(b->klass, *(void **)args[0], inst);
     int first = b->self, nsel = b->nsel;
-    if (!b->setter) for (nsel = first; nsel < b->nparams && !b->pout[nsel]; nsel++);
     for (int i = first; i < b->nparams; i++) {
         format_arg(b->pt[i], args[a + i], buf);
         if (trace_args[0]) strcat(trace_args, ", ");
@@ -527,13 +526,14 @@ static void add_binding(MonoMethod *m)
         else if (kind_of(b->pt[i]) == K_ARRAY && !b->setter) b->pout[i] = 1;
     }
     b->self = b->is_static && b->nparams && mono_type_is_byref(b->pt[0]) && !strcmp(b->pn[0], "self");
+    for (b->nsel = b->self; b->nsel < b->nparams && !b->pout[b->nsel]; b->nsel++);
     b->ret = mono_signature_get_return_type(sig);
     int n = b->nparams + !b->is_static;
     b->at = calloc(n + 1, sizeof(ffi_type *));
     int a = 0;
     if (!b->is_static) b->at[a++] = &ffi_type_pointer;
     for (int i = 0; i < b->nparams; i++) b->at[a++] = arg_ffi(b->pt[i]);
-    ffi_type *rt = kind_of(b->ret) == K_STRUCT ? struct_ffi(mono_class_from_mono_type(b->ret)) : prim_ffi(kind_of(b->ret));
+    ffi_type *rt = arg_ffi(b->ret);
     void *code;
     ffi_closure *cl = ffi_closure_alloc(sizeof(ffi_closure), &code);
     if (ffi_prep_cif(&b->cif, FFI_DEFAULT_ABI, n, rt, b->at) != FFI_OK ||
@@ -560,9 +560,7 @@ static void pair_setters(void)
             Binding *g = bindings[j];
             if (g->setter || g->klass != s->klass || strcmp(g->member, s->member)) continue;
             s->paired = 1;
-            for (s->nsel = g->self; s->nsel < g->nparams && !g->pout[s->nsel]; s->nsel++);
-            s->nsel -= g->self;
-            s->nsel += s->self;
+            s->nsel = g->nsel - g->self + s->self;
         }
         if (!s->paired) s->nsel = s->self;
     }
