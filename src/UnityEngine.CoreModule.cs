@@ -524,7 +524,7 @@ namespace UnityEngine
             {
                 GrpR = 64,
                 GrpW = 32,
-                GrpRW = 48,
+                GrpRW = 96,
             }
 
             [ThreadAndSerializationSafe]

@@ -251,6 +251,7 @@ namespace UnityEngine.PS4
 
         ~PS4VideoPlayer()
         {
+            Dispose();
         }
 
         // Explicitly release everything on Dispose
