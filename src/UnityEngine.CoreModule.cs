@@ -447,12 +447,12 @@ namespace UnityEngine
             internal struct FSCmdBlock
             {
                 [StructLayout(LayoutKind.Sequential, Size = 2704), UnsafeValueType]
-                public struct ah
+                public struct CmdBlockBuffer
                 {
                     public byte FixedElementField;
                 }
                 [FieldOffset(0)]
-                ah cmdBlock;
+                CmdBlockBuffer cmdBlock;
             }
             FSCmdBlock cmdBlock;
 
