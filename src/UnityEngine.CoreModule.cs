@@ -364,11 +364,11 @@ namespace UnityEngine
             {
                 get
                 {
-                    return GetBackBufferSource(0);
+                    return GetBackBufferSource(DisplayIndex.TV);
                 }
                 set
                 {
-                    SetBackBufferSource(0, value);
+                    SetBackBufferSource(DisplayIndex.TV, value);
                 }
             }
 
@@ -376,11 +376,11 @@ namespace UnityEngine
             {
                 get
                 {
-                    return GetBackBufferSource(1);
+                    return GetBackBufferSource(DisplayIndex.GamePad);
                 }
                 set
                 {
-                    SetBackBufferSource(1, value);
+                    SetBackBufferSource(DisplayIndex.GamePad, value);
                 }
             }
             [MethodImpl(MethodImplOptions.InternalCall)]
