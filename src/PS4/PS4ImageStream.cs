@@ -55,8 +55,7 @@ namespace UnityEngine.PS4
 
 		public Texture GetTexture()
 		{
-			Texture result = GetTexture_INTERNAL();
-			return result;
+			return GetTexture_INTERNAL();
 		}
 
 		[MethodImplAttribute(MethodImplOptions.InternalCall), GeneratedByOldBindingsGenerator]
@@ -64,8 +63,7 @@ namespace UnityEngine.PS4
 
 		public Texture GetTexture2D()
 		{
-			Texture result = GetTexture2D_INTERNAL();
-			return result;
+			return GetTexture2D_INTERNAL();
 		}
 
 		[MethodImplAttribute(MethodImplOptions.InternalCall), ThreadAndSerializationSafe, GeneratedByOldBindingsGenerator]

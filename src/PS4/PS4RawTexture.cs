@@ -30,8 +30,7 @@ namespace UnityEngine.PS4
 		
 		public Texture GetTexture()
 		{
-			Texture result = GetTexture_INTERNAL();
-			return result;
+			return GetTexture_INTERNAL();
 		}
 	}
 }
