@@ -19,7 +19,7 @@ static class Program
         var probe = remote.Probe(out RemoteDevType type);
         Console.WriteLine("Wii U Remote 1: hold 0x{0:x}, probe {1}, device type {2}", remote.state.hold, probe, type);
         Core.tvSource = 1;
-        Console.WriteLine("Wii U TV source {0}, GamePad screen {1}x{2}", Core.tvSource, Core.GetScreenWidth(1), Core.GetScreenHeight(1));
+        Console.WriteLine("Wii U TV source {0}, GamePad screen {1}x{2}", Core.tvSource, Core.GetScreenWidth(DisplayIndex.GamePad), Core.GetScreenHeight(DisplayIndex.GamePad));
         Console.WriteLine("Wii U auto connection result {0}", AutoConnection.Connect().value);
         Notification.OnSuspend += reason => Console.WriteLine("Wii U suspending: {0}", reason);
 
